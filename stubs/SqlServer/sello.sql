@@ -1,0 +1,4 @@
+-- Stand-in for SQL Server: the auction tool's (Sello) own tables, only what the program reads.
+CREATE TABLE au__Auction (
+    au_Id int NOT NULL PRIMARY KEY
+);

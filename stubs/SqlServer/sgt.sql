@@ -1,0 +1,35 @@
+-- Stand-in for SQL Server: the ERP's (SGT) own tables, only the tables and columns that the
+-- program's SQL reads. The program's own tables (stanyminimalne_*) are created by the program.
+CREATE TABLE dok__Dokument (
+    dok_Id int NOT NULL PRIMARY KEY,
+    dok_Typ int NOT NULL,
+    dok_DataWyst datetime NULL
+);
+CREATE TABLE adr__Ewid (
+    adr_Id int NOT NULL PRIMARY KEY,
+    adr_IdObiektu int NOT NULL,
+    adr_TypAdresu int NOT NULL,
+    adr_Kod nvarchar(10) NULL,
+    adr_NazwaPelna nvarchar(255) NULL,
+    adr_Skrytka nvarchar(10) NULL,
+    adr_NrDomu nvarchar(10) NULL,
+    adr_NrLokalu nvarchar(10) NULL,
+    adr_Symbol nvarchar(20) NULL,
+    adr_NIP nvarchar(20) NULL
+);
+CREATE TABLE tw_Parametr (
+    twp_Nazwa1 nvarchar(50) NULL,
+    twp_Nazwa2 nvarchar(50) NULL,
+    twp_Nazwa3 nvarchar(50) NULL,
+    twp_Nazwa4 nvarchar(50) NULL,
+    twp_Nazwa5 nvarchar(50) NULL,
+    twp_Nazwa6 nvarchar(50) NULL,
+    twp_Nazwa7 nvarchar(50) NULL,
+    twp_Nazwa8 nvarchar(50) NULL
+);
+CREATE TABLE pd_Uzytkownik (
+    uz_Id int NOT NULL PRIMARY KEY,
+    uz_Identyfikator nvarchar(20) NOT NULL,
+    uz_Imie nvarchar(20) NULL,
+    uz_Nazwisko nvarchar(50) NULL
+);
