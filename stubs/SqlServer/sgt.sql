@@ -33,3 +33,20 @@ CREATE TABLE pd_Uzytkownik (
     uz_Imie nvarchar(20) NULL,
     uz_Nazwisko nvarchar(50) NULL
 );
+CREATE TABLE sl_Magazyn (
+    mag_Id int NOT NULL PRIMARY KEY,
+    mag_Symbol nvarchar(3) NOT NULL,
+    mag_Nazwa nvarchar(50) NOT NULL
+);
+CREATE TABLE sl_GrupaTw (
+    grt_Id int NOT NULL PRIMARY KEY,
+    grt_Nazwa nvarchar(50) NOT NULL
+);
+CREATE TABLE sl_CechaTw (
+    ctw_Id int NOT NULL PRIMARY KEY,
+    ctw_Nazwa nvarchar(50) NOT NULL
+);
+CREATE TABLE kh__Kontrahent (
+    kh_Id int NOT NULL PRIMARY KEY,
+    kh_Symbol nvarchar(20) NOT NULL
+);
