@@ -291,9 +291,9 @@ namespace StanyMinimalne
             r += string.Format("Symbol={0}|", this.txtSymbol.Text);
             r += string.Format("Nazwa={0}|", this.txtNazwa.Text);
             // For example, if the combo shows "<=" and the box holds "10", this produces
-            // "RuchTowaru<=10|". An empty box still writes the name and operator, as in
-            // "RuchTowaru<=|".
-            r += string.Format("RuchTowaru{0}{1}|", this.cmbRuchTowaru.Text, this.txtRuchTowaru.Text);
+            // "RuchTowaruPelny<=10|". An empty box still writes the name and operator, as in
+            // "RuchTowaruPelny<=|".
+            r += string.Format("RuchTowaruPelny{0}{1}|", this.cmbRuchTowaru.Text, this.txtRuchTowaru.Text);
             r += string.Format("RuchTowaru7{0}{1}|", this.cmbRuchTowaru7.Text, this.txtRuchTowaru7.Text);
             r += string.Format("RuchTowaru3{0}{1}|", this.cmbRuchTowaru3.Text, this.txtRuchTowaru3.Text);
             r += string.Format("RuchTowaruDzis{0}{1}|", this.cmbRuchTowaruDzis.Text, this.txtRuchTowaruDzis.Text);

@@ -61,6 +61,7 @@ namespace Sirius
             if (SortedColumn < 0 || SortedColumn >= columns.Count)
                 return;
             dataView.Sort = string.Format("[{0}] {1}", columns[SortedColumn].MappingName, SortAscent ? "ASC" : "DESC");
+            Invalidate();
         }
 
         protected override void OnMouseDown(MouseEventArgs e)

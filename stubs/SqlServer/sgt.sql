@@ -3,7 +3,9 @@
 CREATE TABLE dok__Dokument (
     dok_Id int NOT NULL PRIMARY KEY,
     dok_Typ int NOT NULL,
-    dok_DataWyst datetime NULL
+    dok_DataWyst datetime NULL,
+    dok_MagId int NULL,
+    dok_OdbiorcaId int NULL
 );
 CREATE TABLE adr__Ewid (
     adr_Id int NOT NULL PRIMARY KEY,
@@ -49,4 +51,34 @@ CREATE TABLE sl_CechaTw (
 CREATE TABLE kh__Kontrahent (
     kh_Id int NOT NULL PRIMARY KEY,
     kh_Symbol nvarchar(20) NOT NULL
+);
+CREATE TABLE tw__Towar (
+    tw_Id int NOT NULL PRIMARY KEY,
+    tw_Symbol nvarchar(20) NOT NULL,
+    tw_Nazwa nvarchar(50) NOT NULL,
+    tw_IdGrupa int NULL,
+    tw_Pole1 nvarchar(50) NULL,
+    tw_Pole2 nvarchar(50) NULL,
+    tw_Pole3 nvarchar(50) NULL,
+    tw_Pole4 nvarchar(50) NULL,
+    tw_Pole5 nvarchar(50) NULL,
+    tw_Pole6 nvarchar(50) NULL,
+    tw_Pole7 nvarchar(50) NULL,
+    tw_Pole8 nvarchar(50) NULL
+);
+CREATE TABLE tw_CechaTw (
+    cht_IdTowar int NOT NULL,
+    cht_IdCecha int NOT NULL
+);
+CREATE TABLE tw_Stan (
+    st_TowId int NOT NULL,
+    st_MagId int NOT NULL,
+    st_Stan money NOT NULL,
+    st_StanMin money NOT NULL
+);
+CREATE TABLE dok_Pozycja (
+    ob_Id int NOT NULL PRIMARY KEY,
+    ob_DokHanId int NOT NULL,
+    ob_TowId int NOT NULL,
+    ob_Ilosc money NOT NULL
 );

@@ -151,6 +151,24 @@ namespace StanyMinimalne.Tests
             return m.Invoke(target, args);
         }
 
+        /// <summary>
+        /// Answers the next modal dialog of type T: once it is open, fills it and closes it with OK.
+        /// </summary>
+        public static void AnswerDialog<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer() { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null)
+                    return;
+                timer.Dispose();
+                answer(dialog);
+                dialog.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+        }
+
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
