@@ -141,6 +141,7 @@ namespace StanyMinimalne
             this.mnFilter.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.F)));
             this.mnFilter.Size = new System.Drawing.Size(153, 22);
             this.mnFilter.Text = "&Filtruj...";
+            this.mnFilter.Click += new System.EventHandler(this.mnFilter_Click);
             // 
             // mnDeleteFilter
             // 
@@ -150,6 +151,7 @@ namespace StanyMinimalne
             this.mnDeleteFilter.Name = "mnDeleteFilter";
             this.mnDeleteFilter.Size = new System.Drawing.Size(153, 22);
             this.mnDeleteFilter.Text = "Usuń filtr";
+            this.mnDeleteFilter.Click += new System.EventHandler(this.mnDeleteFilter_Click);
             // 
             // mnWidok
             // 

@@ -22,6 +22,11 @@ namespace StanyMinimalne
             this.filtrowanieToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnFilter = new System.Windows.Forms.ToolStripMenuItem();
             this.mnDeleteFilter = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnNotatki = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnDodajNotatke = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnHistoriaNotatek = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnKorekta = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnKorygujStany = new System.Windows.Forms.ToolStripMenuItem();
             this.lWait = new System.Windows.Forms.Label();
             this.myToolStrip = new System.Windows.Forms.ToolStrip();
             this.tcmdFilter = new System.Windows.Forms.ToolStripButton();
@@ -64,7 +69,9 @@ namespace StanyMinimalne
             // 
             this.myMainMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mnZestawienie,
-            this.filtrowanieToolStripMenuItem});
+            this.filtrowanieToolStripMenuItem,
+            this.mnNotatki,
+            this.mnKorekta});
             this.myMainMenu.Location = new System.Drawing.Point(0, 0);
             this.myMainMenu.Name = "myMainMenu";
             this.myMainMenu.Size = new System.Drawing.Size(1000, 24);
@@ -106,6 +113,41 @@ namespace StanyMinimalne
             this.mnDeleteFilter.Name = "mnDeleteFilter";
             this.mnDeleteFilter.Text = "Usuń filtr";
             this.mnDeleteFilter.Click += new System.EventHandler(this.mnDeleteFilter_Click);
+            // 
+            // mnNotatki
+            // 
+            this.mnNotatki.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnDodajNotatke,
+            this.mnHistoriaNotatek});
+            this.mnNotatki.Name = "mnNotatki";
+            this.mnNotatki.Text = "&Notatki";
+            // 
+            // mnDodajNotatke
+            // 
+            this.mnDodajNotatke.Name = "mnDodajNotatke";
+            this.mnDodajNotatke.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
+            this.mnDodajNotatke.Text = "&Dodaj notatkę...";
+            this.mnDodajNotatke.Click += new System.EventHandler(this.mnDodajNotatke_Click);
+            // 
+            // mnHistoriaNotatek
+            // 
+            this.mnHistoriaNotatek.Name = "mnHistoriaNotatek";
+            this.mnHistoriaNotatek.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.H)));
+            this.mnHistoriaNotatek.Text = "&Historia notatek...";
+            this.mnHistoriaNotatek.Click += new System.EventHandler(this.mnHistoriaNotatek_Click);
+            // 
+            // mnKorekta
+            // 
+            this.mnKorekta.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnKorygujStany});
+            this.mnKorekta.Name = "mnKorekta";
+            this.mnKorekta.Text = "&Korekta";
+            // 
+            // mnKorygujStany
+            // 
+            this.mnKorygujStany.Name = "mnKorygujStany";
+            this.mnKorygujStany.Text = "&Koryguj stany minimalne";
+            this.mnKorygujStany.Click += new System.EventHandler(this.mnKorygujStany_Click);
             // 
             // lWait
             // 
@@ -194,6 +236,11 @@ namespace StanyMinimalne
         private System.Windows.Forms.ToolStripMenuItem filtrowanieToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem mnFilter;
         private System.Windows.Forms.ToolStripMenuItem mnDeleteFilter;
+        private System.Windows.Forms.ToolStripMenuItem mnNotatki;
+        private System.Windows.Forms.ToolStripMenuItem mnDodajNotatke;
+        private System.Windows.Forms.ToolStripMenuItem mnHistoriaNotatek;
+        private System.Windows.Forms.ToolStripMenuItem mnKorekta;
+        private System.Windows.Forms.ToolStripMenuItem mnKorygujStany;
         private System.Windows.Forms.Label lWait;
         private System.Windows.Forms.ToolStrip myToolStrip;
         private System.Windows.Forms.ToolStripButton tcmdFilter;

@@ -79,6 +79,8 @@ namespace StanyMinimalne
                 }
                 if (tcmbMagazyn.Items.Count > 0)
                     tcmbMagazyn.SelectedIndex = 0;
+                // Lista zaczyna się uporządkowana według symbolu towaru.
+                _gridView.SortedColumn = 1;
                 SetData();
             }
             catch (Exception ex)
@@ -153,6 +155,161 @@ namespace StanyMinimalne
                 lWait.Visible = false;
             }
             Refresh();
+        }
+        #endregion
+        #region Notatki
+        /// <summary>
+        /// Bieżący wiersz listy lub null, gdy lista jest pusta.
+        /// </summary>
+        private DataRowView CurrentItem()
+        {
+            if (_gridView.Count == 0 || _gridView.CurrentRowIndex < 0)
+                return null;
+            return _gridView.dataView[_gridView.CurrentRowIndex];
+        }
+        /// <summary>
+        /// Nowa notatka do bieżącego towaru: autor, bieżący stan i wartości kolumn wiersza tak, jak są pokazane.
+        /// </summary>
+        private void mnDodajNotatke_Click(object sender, EventArgs e)
+        {
+            DataRowView item = CurrentItem();
+            if (item == null) return;
+            string tresc;
+            using (frmNotatka frm = new frmNotatka((string)item["Symbol"]))
+            {
+                if (frm.ShowDialog(this) != DialogResult.OK)
+                    return;
+                tresc = frm.Tresc;
+            }
+            if (String.IsNullOrEmpty(tresc))
+                return;
+            List<StanNotatkiModel> stany = new List<StanNotatkiModel>();
+            foreach (DataGridColumnStyle col in _gridView.TableStyles[0].GridColumnStyles)
+            {
+                TextColumn tcol = col as TextColumn;
+                if (tcol == null || col is ArrowColumn)
+                    continue;
+                stany.Add(new StanNotatkiModel()
+                {
+                    Kod = col.MappingName.CutToLength(20),
+                    Nazwa = col.HeaderText.CutToLength(20),
+                    Wartosc = tcol.FormatValue(item[col.MappingName]).CutToLength(20),
+                });
+            }
+            using (SqlTransaction transaction = _connectionSGT.BeginTransaction())
+            using (SqlCommand cmd = new SqlCommand("INSERT INTO stanyminimalne_Notatki (n_IdTowaru, n_Data, n_Tresc, n_Aktywna, n_Autor, n_Stan) VALUES (@idTowaru, @data, @tresc, 1, @autor, @stan); SELECT SCOPE_IDENTITY()", _connectionSGT, transaction))
+            {
+                cmd.Parameters.AddWithValue("@idTowaru", item["tw_Id"]);
+                cmd.Parameters.AddWithValue("@data", DateTime.Now);
+                cmd.Parameters.AddWithValue("@tresc", tresc.CutToLength(1000));
+                cmd.Parameters.AddWithValue("@autor", _userLogin.CutToLength(60));
+                cmd.Parameters.AddWithValue("@stan", item["StanAktualny"]);
+                int idNotatki = Convert.ToInt32(cmd.ExecuteScalar());
+                cmd.CommandText = "INSERT INTO stanyminimalne_NotatkiStan (ns_IdNotatki, ns_Kod, ns_Nazwa, ns_Wartosc) VALUES (@idNotatki, @kod, @nazwa, @wartosc)";
+                cmd.Parameters.Clear();
+                cmd.Parameters.AddWithValue("@idNotatki", idNotatki);
+                SqlParameter kod = cmd.Parameters.Add("@kod", SqlDbType.NVarChar, 20);
+                SqlParameter nazwa = cmd.Parameters.Add("@nazwa", SqlDbType.NVarChar, 20);
+                SqlParameter wartosc = cmd.Parameters.Add("@wartosc", SqlDbType.NVarChar, 20);
+                foreach (StanNotatkiModel stan in stany)
+                {
+                    kod.Value = stan.Kod;
+                    nazwa.Value = stan.Nazwa;
+                    wartosc.Value = stan.Wartosc;
+                    cmd.ExecuteNonQuery();
+                }
+                transaction.Commit();
+            }
+        }
+        private void mnHistoriaNotatek_Click(object sender, EventArgs e)
+        {
+            DataRowView item = CurrentItem();
+            if (item == null) return;
+            using (frmHistoriaNotatek frm = new frmHistoriaNotatek(_connectionSGT, (int)item["tw_Id"], (string)item["Symbol"]))
+            {
+                frm.ShowDialog(this);
+            }
+        }
+        #endregion
+        #region Korekta
+        private void mnKorygujStany_Click(object sender, EventArgs e)
+        {
+            if (_gridView.Count == 0)
+                return;
+            if (MessageBox.Show(this, String.Format("Czy ustawić stany minimalne {0} towarów na wartości wyliczane?", _gridView.Count), "Korekta stanów minimalnych", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+                return;
+            List<string> headers;
+            List<FormatedLine> lines = KorygujStanyMinimalne(out headers);
+            using (frmPodsumowanie frm = new frmPodsumowanie(headers, lines))
+            {
+                frm.ShowDialog(this);
+            }
+            try
+            {
+                ShowAction(true);
+                SetData();
+            }
+            finally
+            {
+                ShowAction(false);
+            }
+        }
+        /// <summary>
+        /// Wartość wyliczana każdego towaru z bieżącej (przefiltrowanej) listy staje się jego stanem
+        /// minimalnym w wybranym magazynie. Zwraca linie podsumowania: Info ze starym i nowym stanem,
+        /// Warning bez zapisu (brak wartości lub bez zmian), Error z komunikatem błędu.
+        /// </summary>
+        private List<FormatedLine> KorygujStanyMinimalne(out List<string> headers)
+        {
+            ComboItem magazyn = tcmbMagazyn.SelectedItem as ComboItem;
+            headers = new List<string>()
+            {
+                "Operacja: korekta stanów minimalnych",
+                String.Format("Magazyn: {0}", tcmbMagazyn.Text),
+                String.Format("Operator: {0}", _userLogin),
+                String.Format("Data: {0:dd-MM-yyyy HH:mm:ss}", DateTime.Now),
+            };
+            List<FormatedLine> lines = new List<FormatedLine>();
+            using (SqlCommand cmd = new SqlCommand("UPDATE tw_Stan SET st_StanMin = @min WHERE st_TowId = @idTowaru AND st_MagId = @mag", _connectionSGT))
+            {
+                cmd.Parameters.AddWithValue("@mag", magazyn == null ? 0 : magazyn.Value);
+                SqlParameter min = cmd.Parameters.Add("@min", SqlDbType.Money);
+                SqlParameter idTowaru = cmd.Parameters.Add("@idTowaru", SqlDbType.Int);
+                foreach (DataRowView item in _gridView.dataView)
+                {
+                    FormatedLine line = new FormatedLine() { Header = String.Format("{0}: ", item["Symbol"]) };
+                    lines.Add(line);
+                    if (item["Wyliczane"] == DBNull.Value)
+                    {
+                        line.Status = FormatedLine.EStatus.Warning;
+                        line.Text = "brak wartości wyliczanej, stan minimalny bez zmian";
+                        continue;
+                    }
+                    decimal stary = (decimal)item["StanMinimalny"];
+                    decimal nowy = Math.Round((decimal)item["Wyliczane"], 4);
+                    if (nowy == stary)
+                    {
+                        line.Status = FormatedLine.EStatus.Warning;
+                        line.Text = String.Format("stan minimalny {0:#,##0.###} bez zmian", stary);
+                        continue;
+                    }
+                    try
+                    {
+                        min.Value = nowy;
+                        idTowaru.Value = item["tw_Id"];
+                        if (cmd.ExecuteNonQuery() == 0)
+                            throw new InvalidOperationException("brak stanu towaru w magazynie");
+                        line.Status = FormatedLine.EStatus.Info;
+                        line.Text = String.Format("stan minimalny {0:#,##0.###} -> {1:#,##0.###}", stary, nowy);
+                    }
+                    catch (Exception ex)
+                    {
+                        line.Status = FormatedLine.EStatus.Error;
+                        line.Text = String.Format("błąd: {0}", ex.Message);
+                    }
+                }
+            }
+            return lines;
         }
         #endregion
         #region DataGridView

@@ -34,7 +34,7 @@ namespace Sirius
             return GetColumnValueAtRow(source, rowNum);
         }
 
-        protected virtual string FormatValue(object value)
+        public virtual string FormatValue(object value)
         {
             if (value == null || Convert.IsDBNull(value))
                 return string.Empty;
@@ -101,7 +101,7 @@ namespace Sirius
         {
         }
 
-        protected override string FormatValue(object value)
+        public override string FormatValue(object value)
         {
             if (value is DateTime)
                 return ((DateTime)value).ToString(StringFormat);

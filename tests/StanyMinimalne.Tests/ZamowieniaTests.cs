@@ -30,19 +30,19 @@ namespace StanyMinimalne.Tests
             Fixture.Sql("INSERT INTO stanyminimalne_Oddzialy (od_IdKh) VALUES (2)");
         }
 
-        public static frmZamowienia Open(int userId)
+        internal static frmZamowienia Open(int userId)
         {
             frmZamowienia frm = new frmZamowienia(userId, "ADAM");
-            Ui.Invoke(frm, "frmZamowienia_Load");
+            frm.Show();
             return frm;
         }
 
-        public static DataView List(frmZamowienia frm)
+        internal static DataView List(frmZamowienia frm)
         {
             return Ui.Field<GridView>(frm, "_gridView").dataView;
         }
 
-        static DataRowView Row(DataView view, string symbol)
+        internal static DataRowView Row(DataView view, string symbol)
         {
             return view.Cast<DataRowView>().Single(r => (string)r["Symbol"] == symbol);
         }
