@@ -337,7 +337,7 @@ class Session
         {
             foreach (Result r in results) WriteResult(r, DoneMore, procedure);
             Error(50000, 16, ex.Message);
-            if (procedure) Token(0xFF, DoneError, 0); else Done(DoneError, 0);
+            Token(procedure ? (byte)0xFE : (byte)0xFD, DoneError, 0);
             return;
         }
         for (int i = 0; i < results.Count; i++)

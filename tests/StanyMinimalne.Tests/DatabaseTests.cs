@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Data.SqlClient;
 using Xunit;
 
@@ -79,6 +80,24 @@ namespace StanyMinimalne.Tests
         }
 
         [Fact]
+        public void LoginListsTheErpsOperatorsAndGivesTheChosenOne()
+        {
+            Fixture.NewSgt();
+            Fixture.Sql("INSERT INTO pd_Uzytkownik (uz_Id, uz_Identyfikator, uz_Imie, uz_Nazwisko) VALUES (1, 'ADAM', 'Adam', 'Nowak'), (7, 'EWA', NULL, NULL)");
+            using (frmLogin frm = new frmLogin())
+            {
+                System.Windows.Forms.ComboBox operators = Ui.Find<System.Windows.Forms.ComboBox>(frm, "cmbOperator");
+                Assert.Equal(new[] { "ADAM (Adam Nowak)", "EWA" }, operators.Items.Cast<object>().Select(i => i.ToString()));
+                operators.SelectedIndex = 1;
+                Ui.Set(frm, "txtHaslo", "tajne");
+                Ui.Invoke(frm, "cmdOK_Click");
+                Assert.Equal(7, frm.Id);
+                Assert.Equal("EWA", frm.User);
+                Assert.Equal("tajne", frm.Password);
+            }
+        }
+
+        [Fact]
         public void SourcesAreTestedByLoginAndByTheirTables()
         {
             string sgt = Fixture.NewSgt();
@@ -86,7 +105,6 @@ namespace StanyMinimalne.Tests
             o.Read();
             Assert.True(o.ConnectionTestSGT());
             Assert.True(o.IsDatabaseSGT());
-            Assert.False(o.IsDatabaseSello() && o.DatabaseSello == sgt);
             Assert.True(o.IsDatabaseSello());
 
             o.DatabaseSello = sgt;

@@ -20,15 +20,15 @@ namespace StanyMinimalne.Tests
     {
         public const string User = "sa", Password = "Haslo-1";
         public static string Server;
-        static string _root, _data, _dll;
+        static string _root, _temp, _data, _dll;
         readonly Process _server;
 
         public Fixture()
         {
-            string temp = Path.Combine(Path.GetTempPath(), "stanyminimalne-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(temp);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", temp);
-            _data = Path.Combine(temp, "sql");
+            _temp = Path.Combine(Path.GetTempPath(), "stanyminimalne-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_temp);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _temp);
+            _data = Path.Combine(_temp, "sql");
             _root = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(_root, "stubs", "SqlServer")))
                 _root = Path.GetDirectoryName(_root);
@@ -120,6 +120,8 @@ namespace StanyMinimalne.Tests
         {
             if (!_server.HasExited)
                 _server.Kill();
+            _server.WaitForExit();
+            Directory.Delete(_temp, true);
         }
     }
 
