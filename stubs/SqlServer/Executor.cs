@@ -58,10 +58,7 @@ class Executor
         using var cmd = _db.CreateCommand();
         cmd.CommandText = sql;
         foreach (SqliteParameter p in parameters)
-        {
-            if (sql.Contains(p.ParameterName, StringComparison.OrdinalIgnoreCase))
-                cmd.Parameters.Add(new SqliteParameter(p.ParameterName, p.Value));
-        }
+            cmd.Parameters.Add(new SqliteParameter(p.ParameterName, p.Value));
         var result = new Result();
         using (var reader = cmd.ExecuteReader())
         {

@@ -42,7 +42,7 @@ class Session
                 {
                     case PreLogin: AnswerPreLogin(); break;
                     case Login7: if (!Login(data)) return; break;
-                    case SqlBatch: RunBatch(Encoding.Unicode.GetString(data, SkipHeaders(data), data.Length - SkipHeaders(data)), new List<SqliteParameter>(), false); break;
+                    case SqlBatch: RunBatch(Encoding.Unicode.GetString(data.AsSpan(SkipHeaders(data))), new List<SqliteParameter>(), false); break;
                     case Rpc: RunRpc(data); break;
                     case TransactionManager: RunTransactionRequest(data); break;
                     case Attention: Done(DoneAttention, 0); break;
