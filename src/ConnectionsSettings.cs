@@ -264,7 +264,7 @@ namespace StanyMinimalne
 
         public void Write()
         {
-            using (Stream stream = File.Open(_fileName, FileMode.OpenOrCreate, FileAccess.Write))
+            using (Stream stream = File.Open(_fileName, FileMode.Create, FileAccess.Write))
             {
                 try
                 {
@@ -302,15 +302,13 @@ namespace StanyMinimalne
 
             if (integratedSecurity)
             {
-                return string.Format("Data Source={0};Initial Catalog={1};" +
-                                     "Integrated Security=SSPI;Connection Timeout=60;",
-                                     dataSource, normalizedDatabase);
+                return new SqlConnectionStringBuilder() { DataSource = dataSource, InitialCatalog = normalizedDatabase,
+                    IntegratedSecurity = true, ConnectTimeout = 60 }.ConnectionString;
             }
             else if (!string.IsNullOrEmpty(user))
             {
-                return string.Format("Data Source={0};Initial Catalog={1};User Id={2};Password={3};" +
-                                     "Connection Timeout=60;",
-                                     dataSource, normalizedDatabase, user, password);
+                return new SqlConnectionStringBuilder() { DataSource = dataSource, InitialCatalog = normalizedDatabase,
+                    UserID = user, Password = password, ConnectTimeout = 60 }.ConnectionString;
             }
             else
                 return string.Empty;

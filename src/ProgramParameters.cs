@@ -143,7 +143,8 @@ namespace StanyMinimalne
                     reader = command.ExecuteReader();
                     while (reader.Read())
                     {
-                        Oddzialy.Add(reader.GetInt32(0));
+                        if (!Oddzialy.Contains(reader.GetInt32(0)))
+                            Oddzialy.Add(reader.GetInt32(0));
                     }
                     reader.Close();
                     // Settings live in the adr__Ewid row whose adr_Symbol equals _AppId. adr_Kod

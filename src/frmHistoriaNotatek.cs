@@ -152,6 +152,7 @@ namespace StanyMinimalne
                 if (int.TryParse(myKeyApp.GetValue("Height", mSX).ToString(), out mSX))
                     Height = (mSX < MinimumSize.Height ? MinimumSize.Height : mSX);
             }
+            myKeyApp.Close();
         }
         private void WriteGUIToRegistry()
         {
@@ -166,6 +167,7 @@ namespace StanyMinimalne
                 // The row height is saved even when the window is minimized. Only the window
                 // geometry is skipped in that case.
                 key.SetValue("RowHeight", _gridView.RowHeight);
+                key.Close();
             }
             if (WindowState == FormWindowState.Minimized)
                 return;
@@ -187,6 +189,7 @@ namespace StanyMinimalne
                 key.SetValue("Width", Width);
                 key.SetValue("Height", Height);
             }
+            key.Close();
         }
         #endregion
         /// <summary>
@@ -292,7 +295,7 @@ namespace StanyMinimalne
             // menu order and the index arithmetic in SortList and SortChanged depend on this
             // order.
             gv.TableStyles.Clear();
-            using (DataGridTableStyle columnStyles = new DataGridTableStyle()
+            DataGridTableStyle columnStyles = new DataGridTableStyle()
             {
                 AllowSorting = false,
                 ColumnHeadersVisible = true,
@@ -309,7 +312,8 @@ namespace StanyMinimalne
                 RowHeaderWidth = 0,
                 ReadOnly = true,
                 MappingName = gv.dataView.Table.TableName,
-            })
+            };
+            using (rk)
             {
                 ArrowColumn acol = new ArrowColumn(gv)
                 {
@@ -455,14 +459,15 @@ namespace StanyMinimalne
             n = 0;
             if (_filter != null)
             {
-                // The "from" date drops rows with no date, while the "to" date keeps them.
+                // The "from" date drops rows with no date, while the "to" date keeps them. The "to"
+                // date takes in the whole of its day, so the bound is the next day's midnight.
                 if (_filter.dtpDataOd.Checked)
                 {
                     expr = expr + " AND (n_Data IS NOT NULL) AND (n_Data >= '" + _filter.dtpDataOd.Value.ToShortDateString() + "')";
                 }
                 if (_filter.dtpDataDo.Checked)
                 {
-                    expr = expr + " AND ((n_Data IS NULL) OR (n_Data <= '" + _filter.dtpDataDo.Value.ToShortDateString() + "'))";
+                    expr = expr + " AND ((n_Data IS NULL) OR (n_Data < '" + _filter.dtpDataDo.Value.AddDays(1).ToShortDateString() + "'))";
                 }
                 if(!string.IsNullOrWhiteSpace(_filter.txtTresc.Text))
                 {

@@ -510,6 +510,7 @@ namespace StanyMinimalne
             int nW;
             if (Int32.TryParse(rk.GetValue("RowHeight", (int)(this.Font.GetHeight() * 1.25) * gv.RowLines).ToString(), out nW))
                 gv.RowHeight = nW;
+            rk.Close();
         }
         private static void AddColumn(GridView gv, DataGridTableStyle columnStyles, RegistryKey rk, string kolumna, string naglowek, int szerokosc, string format)
         {

@@ -27,6 +27,9 @@ namespace StanyMinimalne
             // This counts how many of the three optional extra-field rows are hidden. A value of 0
             // or less in a PoleDodatkowe parameter hides that row.
             int ObniżenieFormatki = 0;
+            // A visible row below a hidden one moves up by one row pitch for each hidden row
+            // above it.
+            int wysokoscWiersza = this.cmbDodatkowe2.Top - this.cmbDodatkowe1.Top;
             if (parameters.PoleDodatkowe1 > 0)
             {
                 this.lDodatkowe1.Visible = this.cmbDodatkowe1.Visible = this.txtDodatkowe1.Visible = true;
@@ -41,6 +44,9 @@ namespace StanyMinimalne
             {
                 this.lDodatkowe2.Visible = this.cmbDodatkowe2.Visible = this.txtDodatkowe2.Visible = true;
                 this.lDodatkowe2.Text = parameters.PoleDodatkoweNazwa2;
+                this.lDodatkowe2.Top -= wysokoscWiersza * ObniżenieFormatki;
+                this.cmbDodatkowe2.Top -= wysokoscWiersza * ObniżenieFormatki;
+                this.txtDodatkowe2.Top -= wysokoscWiersza * ObniżenieFormatki;
             }
             else
             {
@@ -51,6 +57,9 @@ namespace StanyMinimalne
             {
                 this.lDodatkowe3.Visible = this.cmbDodatkowe3.Visible = this.txtDodatkowe3.Visible = true;
                 this.lDodatkowe3.Text = parameters.PoleDodatkoweNazwa3;
+                this.lDodatkowe3.Top -= wysokoscWiersza * ObniżenieFormatki;
+                this.cmbDodatkowe3.Top -= wysokoscWiersza * ObniżenieFormatki;
+                this.txtDodatkowe3.Top -= wysokoscWiersza * ObniżenieFormatki;
             }
             else
             {
@@ -61,9 +70,8 @@ namespace StanyMinimalne
             {
                 // Each hidden extra field removes one row's height, and 5 more pixels are taken
                 // off once. For example, a combo 21 pixels high with two fields hidden gives 21 *
-                // 2 + 5 = 47. The calculation assumes the optional rows are the last ones above
-                // the computed field and the preset controls, so only the controls below them
-                // move.
+                // 2 + 5 = 47. The visible optional rows have already moved up past the hidden
+                // ones, so only the controls below them move here.
                 int o = this.cmbDodatkowe1.Height * ObniżenieFormatki + 5;
                 this.lWyliczane.Top -= o;
                 this.cmbWyliczane.Top -= o;

@@ -23,8 +23,8 @@ namespace StanyMinimalne.Tests
             }
             ConnectionsSettings o = new ConnectionsSettings();
             o.Read();
-            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=_1_Firma_Test;User Id=sa;Password=haslo;Connection Timeout=60;", o.GetConnectionStringSGT());
-            Assert.Equal("Data Source=serwer\\SELLO;Initial Catalog=Sello;Integrated Security=SSPI;Connection Timeout=60;", o.GetConnectionStringSello());
+            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=_1_Firma_Test;User ID=sa;Password=haslo;Connect Timeout=60", o.GetConnectionStringSGT());
+            Assert.Equal("Data Source=serwer\\SELLO;Initial Catalog=Sello;Integrated Security=True;Connect Timeout=60", o.GetConnectionStringSello());
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -63,6 +64,10 @@ namespace StanyMinimalne.Tests
                     Assert.Equal("2", values["Wystawione na Allegr"]);
                     Assert.Equal("Zamówić więcej", Ui.Find<TextBox>(podglad, "txtTresc").Text);
                 }
+                Ui.Field<ToolStripMenuItem>(h, "mnDeleteFilter").PerformClick();
+                Ui.AnswerDialog<frmHistoriaNotatek_Filter>(f => { f.dtpDataDo.Value = DateTime.Today; f.dtpDataDo.Checked = true; });
+                Ui.Field<ToolStripMenuItem>(h, "mnFilter").PerformClick();
+                Assert.Equal(2, notes.Count);
             }
         }
 
