@@ -128,7 +128,7 @@ namespace StanyMinimalne
         {
             RegistryKey myKeyApp;
             myKeyApp = Registry.CurrentUser.CreateSubKey(String.Format("{0}\\HistoriaNotatek", CommonTools.AppRegistryPath));
-            int mSX;
+            int wartosc;
             // A maximized window restores only its state. Otherwise the stored bounds are used,
             // and when a value is missing the window is centred on the primary screen.
             if ((FormWindowState)myKeyApp.GetValue("State", FormWindowState.Normal) == FormWindowState.Maximized)
@@ -137,20 +137,20 @@ namespace StanyMinimalne
             }
             else
             {
-                mSX = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width - Width) / 2;
-                if (int.TryParse(myKeyApp.GetValue("X", mSX).ToString(), out mSX))
-                    Left = mSX;
-                mSX = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - Height) / 2;
-                if (int.TryParse(myKeyApp.GetValue("Y", mSX).ToString(), out mSX))
-                    Top = mSX;
+                wartosc = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width - Width) / 2;
+                if (int.TryParse(myKeyApp.GetValue("X", wartosc).ToString(), out wartosc))
+                    Left = wartosc;
+                wartosc = (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - Height) / 2;
+                if (int.TryParse(myKeyApp.GetValue("Y", wartosc).ToString(), out wartosc))
+                    Top = wartosc;
                 // The stored size is never allowed below MinimumSize (800 x 400). For example, a
                 // stored width of 600 becomes 800.
-                mSX = MinimumSize.Width;
-                if (int.TryParse(myKeyApp.GetValue("Width", mSX).ToString(), out mSX))
-                    Width = (mSX < MinimumSize.Width ? MinimumSize.Width : mSX);
-                mSX = MinimumSize.Height;
-                if (int.TryParse(myKeyApp.GetValue("Height", mSX).ToString(), out mSX))
-                    Height = (mSX < MinimumSize.Height ? MinimumSize.Height : mSX);
+                wartosc = MinimumSize.Width;
+                if (int.TryParse(myKeyApp.GetValue("Width", wartosc).ToString(), out wartosc))
+                    Width = (wartosc < MinimumSize.Width ? MinimumSize.Width : wartosc);
+                wartosc = MinimumSize.Height;
+                if (int.TryParse(myKeyApp.GetValue("Height", wartosc).ToString(), out wartosc))
+                    Height = (wartosc < MinimumSize.Height ? MinimumSize.Height : wartosc);
             }
             myKeyApp.Close();
         }
@@ -182,7 +182,7 @@ namespace StanyMinimalne
             key.SetValue("State", (int)WindowState);
             // Bounds are written only in the Normal state. A maximized window therefore keeps the
             // last normal position for the next restore.
-            if ((int)WindowState == (int)FormWindowState.Normal)
+            if (WindowState == FormWindowState.Normal)
             {
                 key.SetValue("X", Left);
                 key.SetValue("Y", Top);
@@ -335,7 +335,7 @@ namespace StanyMinimalne
                 int nW = 120;
                 // Each width is stored under the column's header text. Renaming a header loses the
                 // saved width and falls back to the default given here.
-                if (rk != null) if (Int32.TryParse(rk.GetValue(dcol.HeaderText, nW).ToString(), out nW)) ;
+                if (rk != null) Int32.TryParse(rk.GetValue(dcol.HeaderText, nW).ToString(), out nW);
                 dcol.Width = nW;
                 columnStyles.GridColumnStyles.Add(dcol);
 
@@ -348,7 +348,7 @@ namespace StanyMinimalne
                 };
                 col.ListNumber = gv.dataView.Table.Columns.IndexOf(col.MappingName);
                 nW = 80;
-                if (rk != null) if (Int32.TryParse(rk.GetValue(col.HeaderText, nW).ToString(), out nW)) ;
+                if (rk != null) Int32.TryParse(rk.GetValue(col.HeaderText, nW).ToString(), out nW);
                 col.Width = nW;
                 columnStyles.GridColumnStyles.Add(col);
 
@@ -359,7 +359,7 @@ namespace StanyMinimalne
                 };
                 col.ListNumber = gv.dataView.Table.Columns.IndexOf(col.MappingName);
                 nW = 200;
-                if (rk != null) if (Int32.TryParse(rk.GetValue(col.HeaderText, nW).ToString(), out nW)) ;
+                if (rk != null) Int32.TryParse(rk.GetValue(col.HeaderText, nW).ToString(), out nW);
                 col.Width = nW;
                 columnStyles.GridColumnStyles.Add(col);
 
@@ -370,7 +370,7 @@ namespace StanyMinimalne
                 };
                 col.ListNumber = gv.dataView.Table.Columns.IndexOf(col.MappingName);
                 nW = 100;
-                if (rk != null) if (Int32.TryParse(rk.GetValue(col.HeaderText, nW).ToString(), out nW)) ;
+                if (rk != null) Int32.TryParse(rk.GetValue(col.HeaderText, nW).ToString(), out nW);
                 col.Width = nW;
                 columnStyles.GridColumnStyles.Add(col);
 
@@ -383,7 +383,7 @@ namespace StanyMinimalne
                 };
                 imcol.ListNumber = this._gridView.dataView.Table.Columns.IndexOf(imcol.MappingName);
                 nW = 60;
-                if (rk != null) if (Int32.TryParse(rk.GetValue(imcol.HeaderText, nW).ToString(), out nW)) ;
+                if (rk != null) Int32.TryParse(rk.GetValue(imcol.HeaderText, nW).ToString(), out nW);
                 imcol.Width = nW;
                 columnStyles.GridColumnStyles.Add(imcol);
                 gv.TableStyles.Add(columnStyles);
@@ -505,7 +505,7 @@ namespace StanyMinimalne
             // Preview is ignored during loading or when the view is empty.
             if (_processing || gridView.Count == 0) return;
             int _idNotatki = 0;
-            int.TryParse(gridView.dataView[((System.Windows.Forms.DataGrid)gridView).CurrentCell.RowNumber]["n_Id"].ToString(), out _idNotatki);
+            int.TryParse(gridView.dataView[gridView.CurrentCell.RowNumber]["n_Id"].ToString(), out _idNotatki);
             // An id of 0 means the value did not parse, and no preview is opened.
             if (_idNotatki == 0) return;
 
@@ -524,8 +524,6 @@ namespace StanyMinimalne
                 // A right-click first moves the current row to the row under the pointer, so the
                 // context-menu preview opens the clicked note.
                 _gridView.CurrentRowIndex = _gridView.HitTest(e.X, e.Y).Row;
-                int _idNotatki = 0;
-                int.TryParse(_gridView.dataView[((System.Windows.Forms.DataGrid)_gridView).CurrentCell.RowNumber]["n_Id"].ToString(), out _idNotatki);
                 this.cmnNotatki.Show(_gridView, e.X, e.Y);
             }
         }
