@@ -167,7 +167,7 @@ namespace StanyMinimalne
         /// The dialog opens with the cursor in the symbol box. Setting ActiveControl also gives
         /// Reset its starting point in the tab order.
         /// </summary>
-        private void frmZamowieniaLM_Filter_Load(object sender, EventArgs e)
+        private void frmZamowienia_Filter_Load(object sender, EventArgs e)
         {
             this.txtSymbol.Focus();
             this.ActiveControl = this.txtSymbol;
@@ -1294,7 +1294,7 @@ namespace StanyMinimalne
             this.Name = "frmZamowienia_Filter";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Filtr";
-            this.Load += new System.EventHandler(this.frmZamowieniaLM_Filter_Load);
+            this.Load += new System.EventHandler(this.frmZamowienia_Filter_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
