@@ -15,21 +15,21 @@ namespace StanyMinimalne
         private const string _AppId = "StanyMinimalne";
         /// <summary>
         /// Dictionary where:
-        /// Key - OpeN user identifier,
+        /// Key - operator (user) identifier,
         /// Value - list of storage management (Warehouse) identifiers
         /// </summary>
         public Dictionary<int, List<int>> Magazyny
         { get; set; }
          /// <summary>
         /// Dictionary where:
-        /// Key - OpeN user identifier,
+        /// Key - operator (user) identifier,
         /// Value - list of item types (group) identifiers
         /// </summary>
        public Dictionary<int, List<int>> GrupyTowarowe
         { get; set; }
         /// <summary>
         /// Dictionary where:
-        /// Key - OpeN user identifier,
+        /// Key - operator (user) identifier,
         /// Value - list of item characteristics identifiers
         /// </summary>
         public Dictionary<int, List<int>> Cechy
@@ -269,10 +269,9 @@ namespace StanyMinimalne
                     }
                     command.Transaction.Commit();
                     // params
-                    command.CommandText = string.Format("SELECT CASE WHEN ISNULL(MIN(adr_Id),0) > 0 THEN -1 ELSE MIN(adr_Id)-1 END AS w_Id FROM adr__Ewid");
-                    var _Id = command.ExecuteScalar();
+                    command.CommandText = "SELECT CASE WHEN ISNULL(MIN(adr_Id),0) > 0 THEN -1 ELSE MIN(adr_Id)-1 END AS w_Id FROM adr__Ewid";
                     int id = 0;
-                    int.TryParse(_Id.ToString(), out id);
+                    int.TryParse(command.ExecuteScalar().ToString(), out id);
 
                     // Updates the settings row if it exists, otherwise inserts it with the id
                     // computed above.
@@ -288,7 +287,7 @@ namespace StanyMinimalne
                     command.CommandText = upSql;
                     // The rule is sent as a parameter, cut to 255 characters. A null result is
                     // replaced by an empty string.
-                    command.Parameters.AddWithValue("@regula", (object)RegulaWyliczana.CutToLength(255) ?? string.Empty);
+                    command.Parameters.AddWithValue("@regula", RegulaWyliczana.CutToLength(255) ?? string.Empty);
                     command.ExecuteNonQuery();
                 }
             }

@@ -47,10 +47,9 @@ namespace StanyMinimalne
         {
             if (mySaveFileDialog.ShowDialog(this) != DialogResult.OK)
                 return;
-            string _fileName = mySaveFileDialog.FileName;
 
             // SaveFile with only a path writes RTF, which matches the dialog filter.
-            txtBox.SaveFile(_fileName);
+            txtBox.SaveFile(mySaveFileDialog.FileName);
         }
 
         #region UI Code
