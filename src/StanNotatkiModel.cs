@@ -1,12 +1,12 @@
 namespace StanyMinimalne
 {
     /// <summary>
-    /// Three nullable strings; every property starts null until assigned.
+    /// Jedna wartość zapisana przy notatce (wiersz stanyminimalne_NotatkiStan).
     /// </summary>
     public class StanNotatkiModel
     {
-        public string Kod { get; set; } = null;
-        public string Nazwa { get; set; } = null;
-        public string Wartosc { get; set; } = null;
+        public string Kod { get; set; }
+        public string Nazwa { get; set; }
+        public string Wartosc { get; set; }
     }
 }

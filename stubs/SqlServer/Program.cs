@@ -1,4 +1,4 @@
-// Stand-in for SQL Server: a small TDS server over SQLite, for the program's database jobs here.
+// Stand-in for SQL Server: a small TDS server over SQLite, for the program's databases here.
 // It listens on 127.0.0.1, accepts one SQL login, keeps one SQLite file per database name in a
 // folder and can load T-SQL scripts into a database before it serves.
 //
