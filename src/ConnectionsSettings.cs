@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
-using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -229,7 +228,7 @@ namespace StanyMinimalne
             InsERT.Subiekt sgt = null;
             try
             {
-                sgt = (InsERT.Subiekt)((InsERT._GT)gt).Uruchom(optymalizacja, tryb);
+                sgt = (InsERT.Subiekt)gt.Uruchom(optymalizacja, tryb);
             }
             catch (Exception ex)
             {
