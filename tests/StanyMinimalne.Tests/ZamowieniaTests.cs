@@ -13,7 +13,7 @@ namespace StanyMinimalne.Tests
     public class ZamowieniaTests
     {
         /// <summary>
-        /// Three items in warehouse 1, documents over the last 40 days, contractor 2 a branch.
+        /// Three items in warehouse 1, documents over the last 40 days, contractor 2 a branch, auctions in Sello.
         /// </summary>
         internal static void Data()
         {
@@ -28,6 +28,14 @@ namespace StanyMinimalne.Tests
                 today, today.AddDays(-5), today.AddDays(-20), today.AddDays(-40), today.AddDays(-1));
             Fixture.Sql("INSERT INTO dok_Pozycja (ob_Id, ob_DokHanId, ob_TowId, ob_Ilosc) VALUES (1,10,1,2), (2,11,1,6), (3,12,1,1.5), (4,13,1,100), (5,14,1,20), (6,15,1,9), (7,10,3,1), (8,14,2,4), (9,16,1,50)");
             Fixture.Sql("INSERT INTO stanyminimalne_Oddzialy (od_IdKh) VALUES (2)");
+            ConnectionsSettings o = new ConnectionsSettings();
+            o.Read();
+            using (SqlConnection conn = new SqlConnection(o.GetConnectionStringSello()))
+            {
+                conn.Open();
+                new SqlCommand("DELETE FROM au__Auction", conn).ExecuteNonQuery();
+                new SqlCommand("INSERT INTO au__Auction (au_Id, au_Symbol) VALUES (1,'FARBA-B'), (2,'FARBA-B'), (3,'MLOTEK')", conn).ExecuteNonQuery();
+            }
         }
 
         internal static frmZamowienia Open(int userId)
@@ -78,14 +86,6 @@ namespace StanyMinimalne.Tests
         public void AuctionsAreCountedPerSymbolFromSello()
         {
             Data();
-            ConnectionsSettings o = new ConnectionsSettings();
-            o.Read();
-            using (SqlConnection conn = new SqlConnection(o.GetConnectionStringSello()))
-            {
-                conn.Open();
-                new SqlCommand("DELETE FROM au__Auction", conn).ExecuteNonQuery();
-                new SqlCommand("INSERT INTO au__Auction (au_Id, au_Symbol) VALUES (1,'FARBA-B'), (2,'FARBA-B'), (3,'MLOTEK')", conn).ExecuteNonQuery();
-            }
             using (frmZamowienia frm = Open(1))
             {
                 Assert.Equal(2m, Row(List(frm), "FARBA-B")["WystawioneAllegro"]);
